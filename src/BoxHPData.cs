@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class BoxHPData {
+    public int level;
+    public int health;
+}
