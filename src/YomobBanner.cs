@@ -59,6 +59,11 @@ public class YomobBanner : Banner_AdClass
         Together.TGSDK.ShowAd(AdsId);
     }
 
+    public override void ShowBannerAd()
+    {
+        TestAdsShow();
+    }
+
     /// <summary>
     /// Destroy and hide both close the banner through TGSDK.
     /// </summary>

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Starts the ad SDK and routes its callbacks; the reward for any completed video always goes to
-/// the first entry in YomobAds_Arr.
+/// Starts the ad SDK and routes its callbacks; a completed ad is passed to every entry in
+/// YomobAds_Arr, and the one that holds a reward action runs it.
 /// </summary>
 public class YomobManager : MonoBehaviour {
     public string GameID;
@@ -57,9 +57,7 @@ public class YomobManager : MonoBehaviour {
 
         Together.TGSDK.AdCompleteCallback = (msg) => { 
             print("Yomob影片顯示完成"); 
-            // Only index 0 gets the reward; an empty array would throw here when a video
-            // completes.
-            YomobAds_Arr[0].GetRewarded(); // 發獎
+            for (int i=0; i<YomobAds_Arr.Length; i++) YomobAds_Arr[i].GetRewarded(); // 發獎
         };
 
         Together.TGSDK.AdCloseCallback = (msg) => { 

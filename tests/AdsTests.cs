@@ -76,6 +76,18 @@ public class AdsTests : GameTest
     }
 
     [Fact]
+    public void TheBonusThroughAnInterstitialGivesItsPotion()
+    {
+        Start();
+        Scene.Wait(61);
+        Assert.True(Scene.Get<AdsInterstitialControl>().GetRewardAds());
+        Scene.Get<BonusControl>().ShowInterstitialAds();
+        Assert.Contains("[Yomob] ad shown: yomob_interstitial", Printed());
+        Scene.Wait(1);
+        Assert.Equal("1", TextOf("PotionCount"));
+    }
+
+    [Fact]
     public void TheRewardedVideoComesFromTheFirstReadyProvider()
     {
         Start(beforeFirstFrame: s => s.Find("YomobManager").SetActive(false));
@@ -110,6 +122,22 @@ public class AdsTests : GameTest
         {
             Assert.Contains(line, printed);
         }
+    }
+
+    [Fact]
+    public void BannersShowTheFirstReadyAndHideAllOrAllButOne()
+    {
+        Start();
+        AdsBannerControl banner = Scene.Get<AdsBannerControl>();
+        Printed();
+        banner.ShowBanner();
+        Assert.Contains("[Yomob] ad shown: yomob_banner", Printed());
+        banner.HideBanner(0);
+        string printed = Printed();
+        Assert.DoesNotContain("[Yomob] banner closed", printed);
+        Assert.Contains("[Unity Ads] banner hidden: banner", printed);
+        banner.HideBanner();
+        Assert.Matches("banner closed: yomob_banner\n(.|\n)*banner hidden: banner", Printed());
     }
 
     [Fact]
