@@ -100,6 +100,14 @@ public class MainScene
         return _Btn;
     }
 
+    /// <summary>An ad provider with its ad id.</summary>
+    static T Ad<T>(string name, string adId) where T : AdsClass, new()
+    {
+        T _Ad = Add<T>(name);
+        _Ad.Android_AdId = adId;
+        return _Ad;
+    }
+
     /// <summary>One layer image a skin type.</summary>
     static Image[] Layers(GameObject parent)
     {
@@ -147,20 +155,15 @@ public class MainScene
 
         // Ads
         AdsVideoControl _Video = Add<AdsVideoControl>("AdsVideo");
-        YomobVideo _YomobVideo = Add<YomobVideo>("YomobVideo");
-        _YomobVideo.Android_AdId = "yomob_video";
-        UnityVideoManager _UnityVideo = Add<UnityVideoManager>("UnityVideo");
-        _UnityVideo.Android_AdId = "rewardedVideo";
+        YomobVideo _YomobVideo = Ad<YomobVideo>("YomobVideo", "yomob_video");
+        UnityVideoManager _UnityVideo = Ad<UnityVideoManager>("UnityVideo", "rewardedVideo");
         _Video.Ads_Arr = new Video_AdClass[] { _YomobVideo, _UnityVideo };
         AdsInterstitialControl _Interstitial = Add<AdsInterstitialControl>("AdsInterstitial");
-        YomobInterstitial _YomobInterstitial = Add<YomobInterstitial>("YomobInterstitial");
-        _YomobInterstitial.Android_AdId = "yomob_interstitial";
+        YomobInterstitial _YomobInterstitial = Ad<YomobInterstitial>("YomobInterstitial", "yomob_interstitial");
         _Interstitial.Ads_Arr = new Interstitial_AdClass[] { _YomobInterstitial };
         AdsBannerControl _Banner = Add<AdsBannerControl>("AdsBanner");
-        YomobBanner _YomobBanner = Add<YomobBanner>("YomobBanner");
-        _YomobBanner.Android_AdId = "yomob_banner";
-        UnityBannerManager _UnityBanner = Add<UnityBannerManager>("UnityBanner");
-        _UnityBanner.Android_AdId = "banner";
+        YomobBanner _YomobBanner = Ad<YomobBanner>("YomobBanner", "yomob_banner");
+        UnityBannerManager _UnityBanner = Ad<UnityBannerManager>("UnityBanner", "banner");
         _Banner.Ads_Arr = new Banner_AdClass[] { _YomobBanner, _UnityBanner };
         AdsAppWallControl _AppWall = Add<AdsAppWallControl>("AdsAppWall");
         _AppWall.Ads_Arr = new AppWall_AdClass[0];

@@ -28,8 +28,8 @@ namespace Together
         static bool Loaded;
         static string GDPRConsentStatus = string.Empty;
         static string IsAgeRestrictedUser = string.Empty;
-        public static TGPayingUser PayingUser;
-        public static string BannerConfig = string.Empty;
+        static TGPayingUser PayingUser;
+        static string BannerConfig = string.Empty;
 
         /// <summary>A new run: not initialized, no callbacks.</summary>
         internal static void Reset()
