@@ -22,9 +22,7 @@ public class LocalData : MonoBehaviour
     {
         Image_Library = FindObjectOfType<ImageLibrary>();
         Buff_Item = PlayerPrefs.GetInt("Buff_Item");
-        SetCurValue();
         SetOverValue();
-        SetAllValue();
     }
 
     bool HasSkin(int _Type, int _Index)
