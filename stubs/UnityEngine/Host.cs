@@ -47,14 +47,14 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            GameObject[] _Objects = Objects.ToArray();
-            foreach (MonoBehaviour _Mono in Behaviours(_Objects))
+            MonoBehaviour[] _Monos = Objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+            foreach (MonoBehaviour _Mono in _Monos)
             {
                 if (_Mono.awoken || !_Mono.gameObject.activeInHierarchy) continue;
                 _Mono.awoken = true;
                 Call(_Mono, "Awake");
             }
-            foreach (MonoBehaviour _Mono in Behaviours(_Objects))
+            foreach (MonoBehaviour _Mono in _Monos)
             {
                 if (_Mono.started || !Live(_Mono)) continue;
                 _Mono.started = true;
@@ -62,13 +62,13 @@ namespace UnityEngine
             }
             foreach (string _Method in new[] { "FixedUpdate", "Update" })
             {
-                foreach (MonoBehaviour _Mono in Behaviours(_Objects))
+                foreach (MonoBehaviour _Mono in _Monos)
                 {
                     if (_Mono.started && Live(_Mono)) Call(_Mono, _Method);
                 }
             }
             Now += FrameTime;
-            foreach (MonoBehaviour _Mono in Behaviours(_Objects))
+            foreach (MonoBehaviour _Mono in _Monos)
             {
                 foreach (Coroutine _Routine in _Mono.routines.ToArray())
                 {
@@ -81,11 +81,6 @@ namespace UnityEngine
         static bool Live(MonoBehaviour _Mono)
         {
             return _Mono.enabled && _Mono.gameObject.activeInHierarchy;
-        }
-
-        static IEnumerable<MonoBehaviour> Behaviours(GameObject[] _Objects)
-        {
-            return _Objects.SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray());
         }
 
         /// <summary>
