@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Advertisements;
@@ -17,7 +18,8 @@ public class UnityBannerManager : Banner_AdClass
     }
 
     /// <summary>
-    /// Advertisement must be initialized before the banner is loaded.
+    /// Advertisement must be initialized before the banner is loaded; initializing is asynchronous, so
+    /// the banner is loaded once it has finished.
     /// </summary>
     public override void Init()
     {
@@ -28,6 +30,12 @@ public class UnityBannerManager : Banner_AdClass
         Advertisement.Initialize(gameId, testMode);
 
         print("初始化");
+        StartCoroutine(LoadBannerWhenInitialized());
+    }
+
+    IEnumerator LoadBannerWhenInitialized()
+    {
+        while (!Advertisement.isInitialized) yield return null;
         LoadBannerAd();
     }
 
@@ -82,8 +90,7 @@ public class UnityBannerManager : Banner_AdClass
     }
 
     /// <summary>
-    /// Passing false to Hide hides the banner without destroying it. A banner that never loaded is
-    /// skipped.
+    /// Passing true to Hide destroys the banner as well. A banner that never loaded is skipped.
     /// </summary>
     public override void DestroyBanner()
     {
@@ -91,7 +98,7 @@ public class UnityBannerManager : Banner_AdClass
         {
             return;
         }
-        Advertisement.Banner.Hide(false);
+        Advertisement.Banner.Hide(true);
     }
 
     public override void HideBanner()

@@ -33,8 +33,9 @@ public class YomobBanner : Banner_AdClass
         Ad_PosX = PosX * width_ratio;
         Ad_PosY = PosY * height_ratio;
 
-        // The banner config is applied only inside TGSDK's init-finished callback, using the sizes
-        // computed above.
+        // The banner config is applied inside TGSDK's init-finished callback, using the sizes
+        // computed above. Init runs from the preload-success callback, after the SDK has finished
+        // initializing, so the callback is also run at once.
         Together.TGSDK.SDKInitFinishedCallback = (string msg) => {//初始化回调
             Together.TGSDK.TagPayingUser(Together.TGPayingUser.TGMediumPaymentUser, "CNY", 0, 0);//设置付费状态
             Debug.Log("TGSDK GetUserGDPRConsentStatus = " + Together.TGSDK.GetUserGDPRConsentStatus()); //GDPR状态查询
@@ -44,6 +45,7 @@ public class YomobBanner : Banner_AdClass
             Together.TGSDK.SetBannerConfig(AdsId, "TGBannerNormal", Ad_PosX, Ad_PosY, Ad_Width, Ad_Height,30);
         }
         ;
+        Together.TGSDK.SDKInitFinishedCallback(string.Empty);
         // Init also shows the banner, so the GameObject is active and the ad requested as soon as
         // it runs.
         TestAdsShow();

@@ -15,11 +15,7 @@ public class YomobManager : MonoBehaviour {
         // The SDK must be initialized with the game id before any preload or show call.
         Together.TGSDK.Initialize(GameID);
 
-        // 開始載入，TG_SDK沒有自動載入
-        Together.TGSDK.PreloadAd();
-        
-        // Callbacks are assigned after the first preload request, so a preload that finishes
-        // before they are set would not run the Init loop.
+        // AddEvent assigns the callbacks, then starts loading.
         AddEvent();
     }
 
@@ -96,7 +92,7 @@ public class YomobManager : MonoBehaviour {
         };
 
 
-        // A second preload request is made after the callbacks are in place.
+        // 開始載入，TG_SDK沒有自動載入; the one preload request, made after the callbacks are in place.
         Together.TGSDK.PreloadAd();
     }
 

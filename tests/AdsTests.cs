@@ -129,7 +129,7 @@ public class AdsTests : GameTest
     {
         Start();
         AdsBannerControl banner = Scene.Get<AdsBannerControl>();
-        Printed();
+        Assert.Contains("[Yomob] banner config: yomob_banner TGBannerNormal 0,0 720x150 30", Printed());
         banner.ShowBanner();
         Assert.Contains("[Yomob] ad shown: yomob_banner", Printed());
         banner.HideBanner(0);

@@ -1,23 +1,26 @@
-// Stand-in for the Unity Ads SDK's banner: no ad service is reached. The banner loads once the SDK is
-// initialized; showing and hiding print what they do. Written here from its callers, not the SDK's code.
+// Stand-in for the Unity Ads SDK's banner: no ad service is reached. Initializing finishes when the
+// frame in which it started is over, and the banner loads only once it has; showing and hiding print
+// what they do. Written here from its callers, not the SDK's code.
 using System;
 
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
-        static bool Initialized;
+        static double InitializedAt = double.MaxValue;
 
         internal static void Reset()
         {
-            Initialized = false;
+            InitializedAt = double.MaxValue;
             Banner.isLoaded = false;
         }
 
         public static void Initialize(string gameId, bool testMode)
         {
-            Initialized = true;
+            InitializedAt = Host.Now + Host.FrameTime;
         }
+
+        public static bool isInitialized => Host.Now >= InitializedAt;
 
         public static class Banner
         {
@@ -27,7 +30,7 @@ namespace UnityEngine.Advertisements
             public static void Load(string placementId)
             {
                 PlacementId = placementId;
-                isLoaded = Initialized;
+                isLoaded = isInitialized;
             }
 
             public static void Show() => Console.WriteLine("[Unity Ads] banner shown: " + PlacementId);

@@ -1,6 +1,6 @@
 // Stand-in for the Yomob (Together) ad SDK: no ad service is reached. Initialize makes it ready,
-// PreloadAd loads the ads, ShowAd prints the ad and reports it watched to the end. Written here from
-// its callers, not the SDK's code.
+// PreloadAd loads the ads, ShowAd prints the ad and reports it watched to the end, SetBannerConfig
+// prints the banner's place. Written here from its callers, not the SDK's code.
 using System;
 
 namespace Together
@@ -29,7 +29,6 @@ namespace Together
         static string GDPRConsentStatus = string.Empty;
         static string IsAgeRestrictedUser = string.Empty;
         static TGPayingUser PayingUser;
-        static string BannerConfig = string.Empty;
 
         /// <summary>A new run: not initialized, no callbacks.</summary>
         internal static void Reset()
@@ -87,7 +86,7 @@ namespace Together
 
         public static void SetBannerConfig(string sceneId, string type, float x, float y, float width, float height, int interval)
         {
-            BannerConfig = sceneId + " " + type + " " + x + "," + y + " " + width + "x" + height + " " + interval;
+            Console.WriteLine("[Yomob] banner config: " + sceneId + " " + type + " " + x + "," + y + " " + width + "x" + height + " " + interval);
         }
     }
 }
