@@ -60,8 +60,7 @@ public class SaveDataControl : MonoBehaviour {
     {
         for(int i=0; i<SaveNum; i++)
         {
-            int Index = i;
-            string Str = PlayerPrefs.GetString("SaveData_" + Index);
+            string Str = PlayerPrefs.GetString("SaveData_" + i);
             SaveData Tempdata = JsonMapper.ToObject<SaveData>(Str);
             SaveData_List.Add(Tempdata);
         }
@@ -92,8 +91,7 @@ public class SaveDataControl : MonoBehaviour {
     {
         for(int i=0; i<SaveData_List.Count; i++)
         {
-            int Index = i;
-            SaveData_List[i].Index = Index + 1;
+            SaveData_List[i].Index = i + 1;
         }
         // Older saves take Index 1 to n and the new one 0, so sorting puts it first. E.g. with two
         // saves, the new one goes to slot 0 and the old ones to 1 and 2.
